@@ -20,7 +20,7 @@ public class CountDownTimer : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () {
-
+		CountDownTimerMethod ();
 
 	}
 

@@ -100,6 +100,9 @@ public class MenuController_Script : MonoBehaviour {
 
     private void saveSetting()
     {
+        PlayerPrefs.SetString("sound", soundOnCB.isOn ? "true" : "false");
+        PlayerPrefs.Save();
+        AudioListener.volume = soundOnCB.isOn ? 1 : 0;
     }
 
     private void setSetting()

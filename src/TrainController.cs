@@ -133,7 +133,7 @@ public class TrainController : MonoBehaviour
         // Undo any tutorial pause, since timeScale carries over into the loaded scene.
         Time.timeScale = 1f;
         int level = PlayerPrefs.GetInt("level", 1);
-        Application.LoadLevel("Level 1");
+        Application.LoadLevel("Level " + level);
     }
 
     public void Back()
