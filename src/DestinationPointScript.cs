@@ -391,6 +391,7 @@ public class DestinationPointScript : MonoBehaviour {
 			}
 		}
 		timeCounter = 3f;
+		playerStayed = false;
 		// The two planks alternate: leaving one activates the other.
 		if(currentGameObjectName == "destinationPlank2") {
 			stationOne.SetActive (true);

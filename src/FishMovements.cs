@@ -42,9 +42,8 @@ public class FishMovements : MonoBehaviour
         Debug.Log("Collision");
         foreach (ContactPoint contact in collision.contacts)
         {
-            // The target is relative to the origin, not to startingPoint, and with several
-            // contacts only the last one counts.
-            rndShift = maxDist * contact.normal;
+            // With several contacts only the last one counts.
+            rndShift = startingPoint + maxDist * contact.normal;
             rndShift.y = startingPoint.y;
         }
     }

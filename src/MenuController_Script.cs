@@ -20,7 +20,7 @@ public class MenuController_Script : MonoBehaviour {
         audio = GetComponent<AudioSource>();
         // This reads "sound" as a string while GameController stores an int under the same key, so
         // the two readings can disagree.
-        string settings = PlayerPrefs.GetString("sound");
+        string settings = PlayerPrefs.GetString("sound","true");
         if (settings.Equals("true"))
         {
 
@@ -107,7 +107,7 @@ public class MenuController_Script : MonoBehaviour {
 
     private void setSetting()
     {
-        // Defaults to "true" here, but Start treats a missing key as muted.
+        // Defaults to "true", as Start does.
         string settings = PlayerPrefs.GetString("sound","true");
 
         if (settings.Equals("true"))

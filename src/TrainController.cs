@@ -96,6 +96,9 @@ public class TrainController : MonoBehaviour
         if (sliderValue < 0.3)
         {
         }
+        // A value other than the one the decay wrote means the player holds the throttle again.
+        if (raceSlider.value != sliderValue)
+            sliderUp = false;
         if (!brakeDown)
             sliderValue = raceSlider.value;
     }

@@ -9,10 +9,9 @@ public class JobTests : GameTest
     [Fact]
     public void J01_MenuSoundFollowsTheSavedString()
     {
-        PlayerPrefs.SetString("sound", "true");
         Program.Load("MainMenu");
         Assert.Equal(1, AudioListener.volume);
-        PlayerPrefs.SetInt("sound", 1);
+        PlayerPrefs.SetString("sound", "false");
         Program.Load("MainMenu");
         Assert.Equal(0, AudioListener.volume);
     }
@@ -232,6 +231,9 @@ public class JobTests : GameTest
         Assert.Equal("" + RoadGenerator.roadBlockCount, TextOf("StationNumber"));
         Assert.False(Active("destinationPlank1"));
         Assert.True(Active("destinationPlank2"));
+        Do("enter destinationPlank2 Player", "exit destinationPlank2 Player", "frames 200");
+        Do("enter destinationPlank1 Player", "exit destinationPlank1 Player");
+        Assert.Equal("1", TextOf("CoveredStations"));
     }
 
     [Fact]
@@ -323,6 +325,8 @@ public class JobTests : GameTest
         Assert.Equal("0", TextOf("TotalDistance"));
         Do("send Player SliderUp", "frames 30");
         Assert.InRange(Get<Slider>("RaceSlider").value, 0.2f, 0.3f);
+        Do("frames 40", "set RaceSlider 0.8", "send Player ChangeSliders", "frames 30");
+        Assert.Equal(0.8f, Get<Slider>("RaceSlider").value);
     }
 
     [Fact]
