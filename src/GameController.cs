@@ -212,14 +212,13 @@ public class GameController : MonoBehaviour {
                 GlobalVariables.reset();
                 // Time stops half a second later, letting the crash sound start before the game
                 // freezes.
-                Invoke("disableSound", 0.5f);
+                Invoke("freezeGame", 0.5f);
             }
         }
     }
 
-    private void disableSound()
+    private void freezeGame()
     {
-        // Despite the name, this freezes the game by setting timeScale to 0.
         Time.timeScale = 0;
     }
 
