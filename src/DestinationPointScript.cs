@@ -44,7 +44,7 @@ public class DestinationPointScript : MonoBehaviour {
 
 	public  GameObject[] teach2;
     private bool bOver = false;
-    private int bShowTeach = 0;
+    private int teachStep = 0;
 
 	/// <summary>
 	/// Runs before Start, so the target and the time limit are set before the station text is
@@ -223,8 +223,8 @@ public class DestinationPointScript : MonoBehaviour {
 		// arms the level-1 tutorial step.
 		if (doubleOfDistKm < 0.25 && doubleOfDistKm > 0.1) {
 			txtPassedStation.gameObject.SetActive (true);
-			if (bShowTeach == 0) {
-				bShowTeach = 1;
+			if (teachStep == 0) {
+				teachStep = 1;
 			}
 		} else {
 			txtPassedStation.gameObject.SetActive (false);
@@ -263,7 +263,7 @@ public class DestinationPointScript : MonoBehaviour {
 
 	/// <summary>
 	/// Called every physics step while a collider is inside. On level 1 the first stop pauses once
-	/// for tutorial step 0, then bShowTeach moves to 2. The door button unlocks only after
+	/// for tutorial step 0, then teachStep moves to 2. The door button unlocks only after
 	/// timeCounter reaches zero.
 	/// </summary>
 	void OnTriggerStay(Collider col){
@@ -273,10 +273,10 @@ public class DestinationPointScript : MonoBehaviour {
 
 			playerStayed = true;
 
-            if (PlayerPrefs.GetInt("level", 1) == 1 &&  bShowTeach == 1)
+            if (PlayerPrefs.GetInt("level", 1) == 1 &&  teachStep == 1)
             {
 
-                bShowTeach = 2;
+                teachStep = 2;
                 teach2[0].SetActive(true);
                 Time.timeScale = 0;
             }
