@@ -41,8 +41,7 @@ public class Constant : MonoBehaviour
     /// </summary>
     public AndroidJavaObject getAndroidJo(){
         AndroidJavaClass playerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = playerClass.GetStatic<AndroidJavaObject>("currentActivity");
-        return jo;
+        return playerClass.GetStatic<AndroidJavaObject>("currentActivity");
     }
     public void androidJni(string name)
     {

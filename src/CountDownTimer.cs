@@ -35,8 +35,7 @@ public class CountDownTimer : MonoBehaviour
 		if (sec > 59) {
 
 			min = sec / 60;
-			float _r = sec % 60; 
-			countDownTime.text = "" + (int)min + ":" + (int)_r;
+			countDownTime.text = "" + (int)min + ":" + (int)(sec % 60);
 
 		} else if (sec > 0) {
 

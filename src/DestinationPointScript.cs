@@ -91,8 +91,7 @@ public class DestinationPointScript : MonoBehaviour {
 		currentGameObjectName = gameObject.name;
 
 		// The shown level number is the loaded scene's build index minus 2.
-		int   _l              = Application.loadedLevel - 2;
-		txtLevelName.text     = "关卡: " + _l + "/9";   //Puting Level name dynamically
+		txtLevelName.text     = "关卡: " + (Application.loadedLevel - 2) + "/9";   //Puting Level name dynamically
 
 		txtTargetCoveredStations.text     = "剩余车站:" + coveredStations + "/" + totalStationsToBeCovered;
 
@@ -116,8 +115,7 @@ public class DestinationPointScript : MonoBehaviour {
 		if (sec > 59) {
 
 			min = sec / 60;
-			float _r = sec % 60; 
-			countDownTime.text = "" + (int)min + ":" + (int)_r;
+			countDownTime.text = "" + (int)min + ":" + (int)(sec % 60);
 
 		} else if (sec > 0) {
 
@@ -209,7 +207,7 @@ public class DestinationPointScript : MonoBehaviour {
 		// example, 137 units gives 0.27 km.
 		float dist = Mathf.Round(Vector3.Distance (player.transform.position, gameObject.transform.position));
 
-		double doubleOfDistKm = System.Math.Round((double)(dist*2/1000), 2);
+		double doubleOfDistKm = System.Math.Round(dist*2/1000, 2);
 
 		txtNextStaitonDistance.text = doubleOfDistKm + " 公里";
 

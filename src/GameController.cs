@@ -78,8 +78,7 @@ public class GameController : MonoBehaviour {
 
     void createSeaView()
     {
-        int num = Random.Range(0, 1000) % seaPrefeb.Length;
-        GameObject obj = seaPrefeb[num];
+        GameObject seaView = seaPrefeb[Random.Range(0, 1000) % seaPrefeb.Length];
 
         // Spawns ahead at stonePoints[0] when moving forward, behind at stonePoints[1] when
         // reversing, and nothing when neither flag is set.
@@ -88,12 +87,12 @@ public class GameController : MonoBehaviour {
             // Height comes from fpsObj so the spawn lines up with the view rather than with the
             // spawn point.
             Vector3 pos = new Vector3(stonePoints[0].transform.position.x, fpsObj.transform.position.y, stonePoints[0].transform.position.z);
-            Instantiate(obj, pos, Quaternion.identity);
+            Instantiate(seaView, pos, Quaternion.identity);
         }
         else if (GlobalVariables.back)
         {
             Vector3 pos = new Vector3(stonePoints[1].transform.position.x, fpsObj.transform.position.y, stonePoints[1].transform.position.z);
-            Instantiate(obj, pos, Quaternion.identity);
+            Instantiate(seaView, pos, Quaternion.identity);
         }
     }
     void drawStone(){
