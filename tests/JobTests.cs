@@ -3,11 +3,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One short test for each job of the game, numbered as in the list of jobs.</summary>
+/// <summary>One short test for each job of the game.</summary>
 public class JobTests : GameTest
 {
     [Fact]
-    public void J01_MenuSoundFollowsTheSavedString()
+    public void MenuSoundFollowsTheSavedString()
     {
         Program.Load("MainMenu");
         Assert.Equal(1, AudioListener.volume);
@@ -17,7 +17,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J02_MenuAmbienceShowsAFishAndOneParticleEveryTwoSeconds()
+    public void MenuAmbienceShowsAFishAndOneParticleEveryTwoSeconds()
     {
         Program.Load("MainMenu");
         Do("frames 119");
@@ -28,7 +28,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J03_RaceOpensLevelSelection()
+    public void RaceOpensLevelSelection()
     {
         Program.Load("MainMenu");
         Do("send MenuController raceBtnScript");
@@ -37,7 +37,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J04_MoreGamesAndRateOpenTheStore()
+    public void MoreGamesAndRateOpenTheStore()
     {
         Program.Load("MainMenu");
         var printed = Printed(() => Do("send MenuController moreBtnScript", "send MenuController rateBtnScript"));
@@ -46,7 +46,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J05_SettingsShowAndSaveTheSoundChoice()
+    public void SettingsShowAndSaveTheSoundChoice()
     {
         PlayerPrefs.SetString("sound", "true");
         Program.Load("MainMenu");
@@ -61,7 +61,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J06_EscapeAsksBeforeQuitting()
+    public void EscapeAsksBeforeQuitting()
     {
         Program.Load("MainMenu");
         Do("key Escape");
@@ -76,7 +76,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J07_CarColourIsSavedAndPaintsThePlayer()
+    public void CarColourIsSavedAndPaintsThePlayer()
     {
         Program.Load("MainMenu");
         Do("send MenuCar RedCar");
@@ -89,7 +89,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J08_LevelButtonsUnlockOnceThePreviousLevelIsCleared()
+    public void LevelButtonsUnlockOnceThePreviousLevelIsCleared()
     {
         PlayerPrefs.SetInt("level1Cleared", 1);
         Program.Load("LevelSelection");
@@ -100,7 +100,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J09_PickingALevelPlaysThatLevel()
+    public void PickingALevelPlaysThatLevel()
     {
         Program.Load("LevelSelection");
         Do("select btn3", "send LevelSelection LevelButtonClicked");
@@ -110,7 +110,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J10_GiftAndVideoRewardUnlockTheNextLevel()
+    public void GiftAndVideoRewardUnlockTheNextLevel()
     {
         AndroidJavaObject.answers["getReward"] = true;
         Program.Load("LevelSelection");
@@ -125,7 +125,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J11_EscapeLeavesLevelSelection()
+    public void EscapeLeavesLevelSelection()
     {
         Program.Load("LevelSelection");
         Do("key Escape");
@@ -133,7 +133,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J12_ControlSchemeIsSavedAndTheLevelLoads()
+    public void ControlSchemeIsSavedAndTheLevelLoads()
     {
         PlayerPrefs.SetInt("level", 4);
         Program.Load("LevelSelection");
@@ -143,7 +143,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J13_TheFirstTruckAndTheSavedControlsAreOn()
+    public void TheFirstTruckAndTheSavedControlsAreOn()
     {
         PlayerPrefs.SetInt("Controller", 0);
         Level(2);
@@ -156,7 +156,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J14_DrivingForwardMovesThePlayerAndSpinsTheTires()
+    public void DrivingForwardMovesThePlayerAndSpinsTheTires()
     {
         Level(2);
         Do("send GameController farwadBtnScriptDown", "frames 60");
@@ -170,7 +170,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J15_SceneryIsCopiedAtTheFrontPoint()
+    public void SceneryIsCopiedAtTheFrontPoint()
     {
         Level(2);
         Do("send GameController farwadBtnScriptDown", "frames 490");
@@ -181,7 +181,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J16_HittingARockFailsTheLevel()
+    public void HittingARockFailsTheLevel()
     {
         Level(2);
         Do("send GameController farwadBtnScriptDown", "enter Player Rock");
@@ -195,7 +195,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J17_PauseResumeSoundReplayAndHome()
+    public void PauseResumeSoundReplayAndHome()
     {
         Level(2);
         Do("send GameController pauseBtnScript");
@@ -218,7 +218,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J18_StoppingThreeSecondsCountsTheStation()
+    public void StoppingThreeSecondsCountsTheStation()
     {
         Level(2);
         Do("enter destinationPlank1 Player", "frames 100");
@@ -237,7 +237,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J19_ReachingTheTargetCompletesTheLevel()
+    public void ReachingTheTargetCompletesTheLevel()
     {
         Level(2);
         Stop("destinationPlank1");
@@ -253,7 +253,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J20_TimeOutOffersAVideoForOneMoreMinute()
+    public void TimeOutOffersAVideoForOneMoreMinute()
     {
         AndroidJavaObject.answers["getReward"] = true;
         Level(2);
@@ -272,7 +272,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J21_DistanceAndApproachBanner()
+    public void DistanceAndApproachBanner()
     {
         Level(2);
         Assert.Equal("0.4 公里", TextOf("NextStationDistance"));
@@ -284,7 +284,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J22_TheClosedDoorHoldsTheThrottle()
+    public void TheClosedDoorHoldsTheThrottle()
     {
         Level(2);
         Do("send destinationPlank1 OpenCloseDoor");
@@ -297,7 +297,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J23_TutorialPanelsStepOnWhilePaused()
+    public void TutorialPanelsStepOnWhilePaused()
     {
         PlayerPrefs.SetInt("level", 1);
         Program.Load("Level 1");
@@ -316,7 +316,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J24_TheThrottleMovesTheTrainOnceTheBrakeIsOff()
+    public void TheThrottleMovesTheTrainOnceTheBrakeIsOff()
     {
         Level(2);
         Do("send Player BrakeSliderChange 0.2", "set RaceSlider 0.5", "send Player ChangeSliders", "frames 60");
@@ -330,7 +330,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J25_TrainButtons()
+    public void TrainButtons()
     {
         Level(1);
         Do("send Player TrainHorn Horn");
@@ -351,7 +351,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J26_TheSteeringWheelFollowsTheFingerAndReturns()
+    public void TheSteeringWheelFollowsTheFingerAndReturns()
     {
         PlayerPrefs.SetInt("Controller", 2);
         Level(2);
@@ -364,7 +364,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J27_TheTimerCountsDownToTheTimeUpDialog()
+    public void TheTimerCountsDownToTheTimeUpDialog()
     {
         Level(8);
         Engine.Frame(60);
@@ -378,7 +378,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J28_CausticsStepThroughTheFrames()
+    public void CausticsStepThroughTheFrames()
     {
         Level(2);
         var material = Get<Projector>("Caustics").material;
@@ -393,7 +393,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J29_FishWanderTurnBackAndGoOutOfView()
+    public void FishWanderTurnBackAndGoOutOfView()
     {
         Program.Load("MainMenu");
         Obj("Fish1").SetActive(true);
@@ -409,7 +409,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J30_SharkReturnsAfterPassingAndCopiedRocksGo()
+    public void SharkReturnsAfterPassingAndCopiedRocksGo()
     {
         Level(2);
         Do("frames 60");
@@ -424,7 +424,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J31_SplashCloudsAndRoad()
+    public void SplashCloudsAndRoad()
     {
         Level(2);
         Do("enter Water Player");
@@ -444,7 +444,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J32_ConstantReachesTheActivity()
+    public void ConstantReachesTheActivity()
     {
         Constant.GetInstance.pay(5);
         Constant.GetInstance.showTip("hi");
